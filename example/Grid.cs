@@ -1,3 +1,4 @@
+using System;
 using Pathfinding;
 
 namespace Example {
@@ -11,7 +12,7 @@ namespace Example {
         public Grid(string[] pLines) {
             int width = 0;
             foreach (string line in pLines) {
-                width = System.Math.Max(width, line.Length);
+                width = Math.Max(width, line.Length);
             }
             _nodes = new GridNode[width, pLines.Length];
             for (int y = 0; y < pLines.Length; y++) {
