@@ -72,12 +72,12 @@ namespace Pathfinding
             pGoal.isGoalNode = true;
 
             List<PathNodeType> path = new List<PathNodeType>();
-            IPathNode startNode = pStart; //Where we start from
+            IPathNode currentNode = pStart; //Where we start from
             IPathNode goalNode = pGoal; //Where we want to go
 
             // Visited nodes are skipped when expanding links, so the start is never queued again.
-            startNode.visited = true; //Consider the start node visited. Never try to queue it up again
-            startNode.linkLeadingHere = null;
+            currentNode.visited = true; //Consider the start node visited. Never try to queue it up again
+            currentNode.linkLeadingHere = null;
 
             AStarStack openTiles = new AStarStack();
             PathStatus status = PathStatus.NOT_CALCULATED_YET;
@@ -88,8 +88,8 @@ namespace Pathfinding
             // Each pass expands the current node's links, then pops the next node; the first pass
             // expands the start node.
             while(status == PathStatus.NOT_CALCULATED_YET) {
-                foreach (PathLink link in startNode.links) {
-                    IPathNode newNode = link.GetOtherNode(startNode);
+                foreach (PathLink link in currentNode.links) {
+                    IPathNode newNode = link.GetOtherNode(currentNode);
                     if (newNode.visited) {
                         continue;
                     }
@@ -108,12 +108,12 @@ namespace Pathfinding
                     break;
                 }
 
-                startNode = openTiles.Pop();
+                currentNode = openTiles.Pop();
                 ++tilesVisited;
-                startNode.visited = true;
+                currentNode.visited = true;
                 // The goal counts as reached only when popped, not when first queued, so a cheaper
                 // route found later can still replace its cost.
-                if (startNode == goalNode) {
+                if (currentNode == goalNode) {
                     status = PathStatus.FOUND_GOAL;
                     break;
                 }
@@ -121,14 +121,14 @@ namespace Pathfinding
 
             float pathCost = 0;
             if (status == PathStatus.FOUND_GOAL) {
-                pathCost = startNode.pathCostHere;
+                pathCost = currentNode.pathCostHere;
                 // Walks linkLeadingHere back from the goal to the start, then reverses so the path
                 // runs start to goal, both ends included.
-                while (startNode != pStart) { 
-                    path.Add((PathNodeType)startNode);
-                    startNode = startNode.linkLeadingHere.GetOtherNode(startNode);
+                while (currentNode != pStart) { 
+                    path.Add((PathNodeType)currentNode);
+                    currentNode = currentNode.linkLeadingHere.GetOtherNode(currentNode);
                 }
-                path.Add((PathNodeType)startNode);
+                path.Add((PathNodeType)currentNode);
                 path.Reverse();
             }
 
