@@ -20,12 +20,11 @@ namespace Pathfinding
                                      IPathNode pGoal)
         {
             IPathNode parentNode = pLink.GetOtherNode(pNewNode);
-            float lineCost = pLink.distance;
             // Entering a node costs its own baseCost plus the link distance, added to the parent's
             // accumulated cost.
             float totalPathCost = parentNode.pathCostHere
                                 + pNewNode.baseCost
-                                + lineCost;
+                                + pLink.distance;
 
             // A null linkLeadingHere marks a node never reached in this search; otherwise only a
             // cheaper route replaces the stored one.
@@ -73,7 +72,6 @@ namespace Pathfinding
 
             List<PathNodeType> path = new List<PathNodeType>();
             IPathNode currentNode = pStart; //Where we start from
-            IPathNode goalNode = pGoal; //Where we want to go
 
             // Visited nodes are skipped when expanding links, so the start is never queued again.
             currentNode.visited = true; //Consider the start node visited. Never try to queue it up again
@@ -97,7 +95,7 @@ namespace Pathfinding
                         TryQueueNewTile(newNode, 
                                         link, 
                                         openTiles, 
-                                        goalNode);
+                                        pGoal);
                     }
                 }
 
@@ -113,7 +111,7 @@ namespace Pathfinding
                 currentNode.visited = true;
                 // The goal counts as reached only when popped, not when first queued, so a cheaper
                 // route found later can still replace its cost.
-                if (currentNode == goalNode) {
+                if (currentNode == pGoal) {
                     status = PathStatus.FOUND_GOAL;
                     break;
                 }
